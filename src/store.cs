@@ -183,9 +183,6 @@ public class store : MonoBehaviour
 
     private void OnPurchaseFlowFinishedAction(UM_PurchaseResult result)
     {
-        // Only the first purchase result is handled per screen instance, because the handler
-        // detaches itself here.
-        UM_InAppPurchaseManager.Client.OnPurchaseFinished -= OnPurchaseFlowFinishedAction;
 
 
         if (result.isSuccess)
