@@ -89,8 +89,15 @@ public class store : MonoBehaviour
         AndroidJavaObject activity = unityPlayer.GetStatic<AndroidJavaObject>("currentActivity");
 
         AndroidJavaClass alarmClassIns = new AndroidJavaClass("com.taldeza.files.share.fileshare");
-        string message = alarmClassIns.CallStatic<string>("sharea4", activity);
-        MNP.HidePreloader();
+        string message;
+        try
+        {
+            message = alarmClassIns.CallStatic<string>("sharea4", activity);
+        }
+        finally
+        {
+            MNP.HidePreloader();
+        }
         // Success is judged only by this substring in the plugin's reply; any other text shows the
         // failure popup.
         if (message.Contains("saved!"))
