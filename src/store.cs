@@ -88,11 +88,11 @@ public class store : MonoBehaviour
         AndroidJavaClass unityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
         AndroidJavaObject activity = unityPlayer.GetStatic<AndroidJavaObject>("currentActivity");
 
-        AndroidJavaClass alarmClassIns = new AndroidJavaClass("com.taldeza.files.share.fileshare");
+        AndroidJavaClass fileShareClass = new AndroidJavaClass("com.taldeza.files.share.fileshare");
         string message;
         try
         {
-            message = alarmClassIns.CallStatic<string>("sharea4", activity);
+            message = fileShareClass.CallStatic<string>("sharea4", activity);
         }
         finally
         {
@@ -109,7 +109,7 @@ public class store : MonoBehaviour
             p.AddAction("Show Downloads", delegate {
                 // Reuses the activity fetched when the popup was built, not when the button is
                 // tapped.
-                alarmClassIns.CallStatic("OpenDownloads", activity);
+                fileShareClass.CallStatic("OpenDownloads", activity);
             });
 
             p.Show();
