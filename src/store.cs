@@ -77,7 +77,7 @@ public class store : MonoBehaviour
         {
             ShowDownloads();
         }
-        catch (Exception e)
+        catch (Exception)
         {
         }
     }
